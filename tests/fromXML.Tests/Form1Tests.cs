@@ -98,6 +98,9 @@ namespace fromXML.Tests
             Assert.True(File.Exists(xls + ".csv"));
             string tekst = File.ReadAllText(epp, Encoding.GetEncoding(1250));
 
+            string fz = tekst.Split(new[] { "\r\n" }, StringSplitOptions.None).Single(l => l.StartsWith("\"FZ\""));
+            Assert.Equal(4, fz.Split(',').Count(pole => pole == DateTime.Now.ToString("yyyyMMdd") + "000000"));
+
             // The header, the row with no symbol and the fourth item (trial limit) are left out.
             string[] pozycje = Sekcja(tekst, "\"FZ\"");
             Assert.Equal(3, pozycje.Length);
