@@ -82,7 +82,8 @@ namespace fromXML.Tests
 
         static string[] Sekcja(string tekst, string naglowek)
         {
-            int od = tekst.IndexOf("[ZAWARTOSC]\r\n", tekst.IndexOf(naglowek)) + 13;
+            const string zawartosc = "[ZAWARTOSC]\r\n";
+            int od = tekst.IndexOf(zawartosc, tekst.IndexOf(naglowek)) + zawartosc.Length;
             return tekst.Substring(od, tekst.IndexOf("[NAGLOWEK]", od) - od).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
         }
 
