@@ -118,16 +118,16 @@ namespace fromXML
                 {
                     // Order matters: read the sheet, write it to a .csv beside it, parse that back
                     // into dttowar, build the text, then save it. An exception in any step skips
-                    // the rest without a message here.
+                    // the rest and its message is shown here.
                     zxls();
                     converToCSV(0);
                     DBF_Load();
                     epp();
                     dopliku();
                 }
-                catch
+                catch (Exception exc)
                 {
-
+                    MessageBox.Show(exc.Message);
 
                 }
             }
@@ -138,18 +138,21 @@ namespace fromXML
 
             try
             {
-                FileStream stream = File.Open(odczytkatalog + odczytplik, FileMode.Open, FileAccess.Read);
-                Excel.IExcelDataReader excelReader;
-                excelReader = Excel.ExcelReaderFactory.CreateBinaryReader(stream);
+                using (FileStream stream = File.Open(odczytkatalog + odczytplik, FileMode.Open, FileAccess.Read))
+                {
+                    Excel.IExcelDataReader excelReader;
+                    excelReader = Excel.ExcelReaderFactory.CreateBinaryReader(stream);
 
-                // Only the first sheet is used later, through converToCSV(0).
-                dstowary = excelReader.AsDataSet();
-                excelReader.Close();
+                    // Only the first sheet is used later, through converToCSV(0).
+                    dstowary = excelReader.AsDataSet();
+                    excelReader.Close();
+                }
 
             }
             catch
             {
-                MessageBox.Show("Plik xls Zajęty przez inny program");
+                // Stops button1_Click, so an earlier sheet is not converted in place of this one.
+                throw new Exception("Plik xls Zajęty przez inny program");
             }
 
 

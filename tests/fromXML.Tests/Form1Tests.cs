@@ -130,8 +130,24 @@ namespace fromXML.Tests
         [Fact]
         public void BrakPlikuXlsNieZapisujeEpp()
         {
+            // The sheet read before must not be written in place of the missing one.
+            Wybierz(Cennik(), Path.Combine(katalog, "poprzedni.epp"));
+            Generuj();
             string epp = Path.Combine(katalog, "wynik.epp");
             Wybierz(Path.Combine(katalog, "brak.xls"), epp);
+
+            Assert.Equal(1, Generuj());
+            Assert.False(File.Exists(epp));
+        }
+
+        [Fact]
+        public void ZlaIloscKonczySieKomunikatem()
+        {
+            // An Excel 2.x sheet whose only item has "dwie" as its quantity.
+            string xls = Path.Combine(katalog, "zla-ilosc.xls");
+            File.Copy("zla-ilosc.xls", xls);
+            string epp = Path.Combine(katalog, "wynik.epp");
+            Wybierz(xls, epp);
 
             Assert.Equal(1, Generuj());
             Assert.False(File.Exists(epp));
