@@ -50,10 +50,11 @@ namespace fromXML.Tests
             Pole("wynik").Text = epp;
         }
 
-        string Cennik()
+        /// <summary>Copies a sheet from the test's folder into katalog.</summary>
+        string Arkusz(string nazwa)
         {
-            string xls = Path.Combine(katalog, "cennik.xls");
-            File.Copy("cennik.xls", xls);
+            string xls = Path.Combine(katalog, nazwa);
+            File.Copy(nazwa, xls);
             return xls;
         }
 
@@ -90,7 +91,7 @@ namespace fromXML.Tests
         [Fact]
         public void GenerujZamieniaArkuszNaEpp()
         {
-            string xls = Cennik();
+            string xls = Arkusz("cennik.xls");
             string epp = Path.Combine(katalog, "wynik.epp");
             Wybierz(xls, epp);
 
@@ -131,7 +132,7 @@ namespace fromXML.Tests
         public void BrakPlikuXlsNieZapisujeEpp()
         {
             // The sheet read before must not be written in place of the missing one.
-            Wybierz(Cennik(), Path.Combine(katalog, "poprzedni.epp"));
+            Wybierz(Arkusz("cennik.xls"), Path.Combine(katalog, "poprzedni.epp"));
             Generuj();
             string epp = Path.Combine(katalog, "wynik.epp");
             Wybierz(Path.Combine(katalog, "brak.xls"), epp);
@@ -144,10 +145,8 @@ namespace fromXML.Tests
         public void ZlaIloscKonczySieKomunikatem()
         {
             // An Excel 2.x sheet whose only item has "dwie" as its quantity.
-            string xls = Path.Combine(katalog, "zla-ilosc.xls");
-            File.Copy("zla-ilosc.xls", xls);
             string epp = Path.Combine(katalog, "wynik.epp");
-            Wybierz(xls, epp);
+            Wybierz(Arkusz("zla-ilosc.xls"), epp);
 
             Assert.Equal(1, Generuj());
             Assert.False(File.Exists(epp));
@@ -158,7 +157,7 @@ namespace fromXML.Tests
         {
             string epp = Path.Combine(katalog, "folder.epp");
             Directory.CreateDirectory(epp);
-            Wybierz(Cennik(), epp);
+            Wybierz(Arkusz("cennik.xls"), epp);
 
             // The trial limit's message and the one that the file could not be written.
             Assert.Equal(2, Generuj());
