@@ -301,22 +301,21 @@ namespace fromXML
         }
         private void button2_Click(object sender, EventArgs e)
         {
-            OpenFileDialog fbd = new OpenFileDialog();
-            fbd.Filter = "Pliki kodów (*.xls)|*.xls";
+            OpenFileDialog openFileDialog1 = new OpenFileDialog();
+            openFileDialog1.Filter = "Pliki kodów (*.xls)|*.xls";
 
-            if (fbd.ShowDialog(this) == DialogResult.OK)
+            if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
             {
-                string UsbDrive = fbd.FileName;
+                string sciezka = openFileDialog1.FileName;
 
-                if (System.IO.File.Exists(UsbDrive))
+                if (System.IO.File.Exists(sciezka))
                 {
                     // The trailing backslash lets directory and file name be joined by plain
                     // concatenation.
-                    odczytkatalog = System.IO.Path.GetDirectoryName(fbd.FileName) + "\\";
-                    odczytplik = System.IO.Path.GetFileName(fbd.FileName);
+                    odczytkatalog = System.IO.Path.GetDirectoryName(sciezka) + "\\";
+                    odczytplik = System.IO.Path.GetFileName(sciezka);
 
-                    string a = UsbDrive;
-                    zrodlo.Text = a;
+                    zrodlo.Text = sciezka;
                 }
             }
         }
