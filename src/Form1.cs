@@ -38,8 +38,8 @@ namespace fromXML
         {
        
             string tekst = "";
-            string linie = "";
-            string linie2 = "";
+            string pozycje = "";
+            string towary = "";
             for (int i = 0; i < dttowar.Rows.Count; i++)
             {
 
@@ -73,32 +73,32 @@ namespace fromXML
 
                 // Line totals for quantity 2 at net 10 and 23% are net 20, gross 24.60 and VAT
                 // 4.60. VAT is gross minus net, and no rounding is applied anywhere.
-                decimal myneddo = ilosc * nettozak;
-                string mynetdo = myneddo.ToString().Replace(",", ".");
+                decimal nettopoz = ilosc * nettozak;
+                string netpoz = nettopoz.ToString().Replace(",", ".");
 
-                decimal mybruddo = ilosc * nettozak * ((Convert.ToDecimal(dttowar.Rows[i]["vat"].ToString().Replace(".", ",").Replace(" ", "")) + new decimal(100)) / new decimal(100));
-                string mybrudo = mybruddo.ToString().Replace(",", ".");
+                decimal bruttopoz = ilosc * nettozak * ((Convert.ToDecimal(dttowar.Rows[i]["vat"].ToString().Replace(".", ",").Replace(" ", "")) + new decimal(100)) / new decimal(100));
+                string brupoz = bruttopoz.ToString().Replace(",", ".");
 
-                decimal vatdo = mybruddo - myneddo;
-                string vatdoda = vatdo.ToString().Replace(",", ".");
+                decimal vatkwota = bruttopoz - nettopoz;
+                string vatkw = vatkwota.ToString().Replace(",", ".");
 
-                string jednosta = Convert.ToString(dttowar.Rows[i]["jm"].ToString() + "$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$").Remove(10).Replace("$", "").Replace("\"", "\"\"");
+                string jednostka = Convert.ToString(dttowar.Rows[i]["jm"].ToString() + "$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$").Remove(10).Replace("$", "").Replace("\"", "\"\"");
 
 
 
                 
                 // Writes one line per item, numbered from 1 in row order. Fields are positional,
                 // so inserting or moving one shifts every later field.
-                linie = linie + (i + 1).ToString() + ",1,\"" + symbol + "\",1,0,0,0,0.0000,0.0000,\"" + jednosta + "\"," + ilosc.ToString().Replace(",", ".").Replace(" ", "") + "," + ilosc.ToString().Replace(",", ".").Replace(" ", "") + "," + netszt + "," + netszt + "," + bruszt + "," + vatszt + "," + mynetdo + "," + vatdoda + "," + mybrudo + "," + mynetdo + ",,\r\n";
+                pozycje = pozycje + (i + 1).ToString() + ",1,\"" + symbol + "\",1,0,0,0,0.0000,0.0000,\"" + jednostka + "\"," + ilosc.ToString().Replace(",", ".").Replace(" ", "") + "," + ilosc.ToString().Replace(",", ".").Replace(" ", "") + "," + netszt + "," + netszt + "," + bruszt + "," + vatszt + "," + netpoz + "," + vatkw + "," + brupoz + "," + netpoz + ",,\r\n";
 
                 // The quoted rate fields turn "23.00" into "23", while the unquoted ones keep the
                 // decimal form.
-                linie2 = linie2 + "1,\"" + symbol + "\",,,\"" + nazwa + "\",\"" + opis + "\",\"" + nazwa + "\",,,\"" + jednosta + "\",\"" + vatszt.Replace(".00", "") + "\"," + vatszt + ",\"" + vatszt.Replace(".00", "") + "\"," + vatszt + ",0.0000,0.0000,,0,,,,0.0000,0,,,0,\"szt.\",0.0000,0.0000,,0,,0,0,,,,\"" + netszt + "\",,\"" + netszt + "\",\"" + netszt + "\",\"" + netszt + "\"\r\n";
+                towary = towary + "1,\"" + symbol + "\",,,\"" + nazwa + "\",\"" + opis + "\",\"" + nazwa + "\",,,\"" + jednostka + "\",\"" + vatszt.Replace(".00", "") + "\"," + vatszt + ",\"" + vatszt.Replace(".00", "") + "\"," + vatszt + ",0.0000,0.0000,,0,,,,0.0000,0,,,0,\"szt.\",0.0000,0.0000,,0,,0,0,,,,\"" + netszt + "\",,\"" + netszt + "\",\"" + netszt + "\",\"" + netszt + "\"\r\n";
             }
 
             // Dates are today's date written year first (yyyyMMdd) with "000000" appended as the
             // time. Item lines go into the first [ZAWARTOSC] and item cards into the TOWARY section.
-            tekst = "[INFO]\r\n\"1.05\",3,1250,\"Subiekt GT\",\" \",\" \",\" \",\" \",\" \",\" \",\" \",\" \",\" \",,\"002\",1,20111111111419,20111111111419,\"operator\",20111111111419,\"Polska\",\"PL\",,1\r\n\r\n[NAGLOWEK]\r\n\"FZ\",1,0,872,\"\",,\"podaj nr\",,,,,\"ABC\",\"abc\",\"abc\",,,,,\"ValraNex\",\"ValraNex\",," + DateTime.Now.ToString("yyyyMMdd") + "000000," + DateTime.Now.ToString("yyyyMMdd") + "000000," + DateTime.Now.ToString("yyyyMMdd") + "000000,2,1,\"Cena ostatniej dost.\",0.0000,0.0000,0.0000,0.0000,,0.0000,," + DateTime.Now.ToString("yyyyMMdd") + "000000,0.0000,0.0000,0,0,1,3,,\"operator\",,0.0000,0.0000,\"PLN\",1.0000,,,,,0,0,0,,0.0000,,0.0000,\"Polska\",\"PL\",0\r\n\r\n[ZAWARTOSC]\r\n" + linie + "[NAGLOWEK]\r\n\"KONTRAHENCI\"\r\n\r\n[ZAWARTOSC]\r\n0,\"ABCDATA\",\"abc\",\"abc\",,,,,,,,,,,,,,,,,,,,,,,,\"Polska\",\"PL\",0\r\n\r\n[NAGLOWEK]\r\n\"GRUPYKONTRAHENTOW\"\r\n\r\n[ZAWARTOSC]\r\n\"ABCDATA\",\"Podstawowa\"\r\n\r\n[NAGLOWEK]\r\n\"CECHYKONTRAHENTOW\"\r\n\r\n[ZAWARTOSC]\r\n\r\n[NAGLOWEK]\r\n\"TOWARY\"\r\n\r\n[ZAWARTOSC]\r\n" + linie2 + "[NAGLOWEK]\r\n\"CENNIK\"\r\n\r\n[ZAWARTOSC]\r\n\r\n[NAGLOWEK]\r\n\"GRUPYTOWAROW\"\r\n\r\n[ZAWARTOSC]\r\n\r\n[NAGLOWEK]\r\n\"CECHYTOWAROW\"\r\n\r\n[ZAWARTOSC]\r\n";
+            tekst = "[INFO]\r\n\"1.05\",3,1250,\"Subiekt GT\",\" \",\" \",\" \",\" \",\" \",\" \",\" \",\" \",\" \",,\"002\",1,20111111111419,20111111111419,\"operator\",20111111111419,\"Polska\",\"PL\",,1\r\n\r\n[NAGLOWEK]\r\n\"FZ\",1,0,872,\"\",,\"podaj nr\",,,,,\"ABC\",\"abc\",\"abc\",,,,,\"ValraNex\",\"ValraNex\",," + DateTime.Now.ToString("yyyyMMdd") + "000000," + DateTime.Now.ToString("yyyyMMdd") + "000000," + DateTime.Now.ToString("yyyyMMdd") + "000000,2,1,\"Cena ostatniej dost.\",0.0000,0.0000,0.0000,0.0000,,0.0000,," + DateTime.Now.ToString("yyyyMMdd") + "000000,0.0000,0.0000,0,0,1,3,,\"operator\",,0.0000,0.0000,\"PLN\",1.0000,,,,,0,0,0,,0.0000,,0.0000,\"Polska\",\"PL\",0\r\n\r\n[ZAWARTOSC]\r\n" + pozycje + "[NAGLOWEK]\r\n\"KONTRAHENCI\"\r\n\r\n[ZAWARTOSC]\r\n0,\"ABCDATA\",\"abc\",\"abc\",,,,,,,,,,,,,,,,,,,,,,,,\"Polska\",\"PL\",0\r\n\r\n[NAGLOWEK]\r\n\"GRUPYKONTRAHENTOW\"\r\n\r\n[ZAWARTOSC]\r\n\"ABCDATA\",\"Podstawowa\"\r\n\r\n[NAGLOWEK]\r\n\"CECHYKONTRAHENTOW\"\r\n\r\n[ZAWARTOSC]\r\n\r\n[NAGLOWEK]\r\n\"TOWARY\"\r\n\r\n[ZAWARTOSC]\r\n" + towary + "[NAGLOWEK]\r\n\"CENNIK\"\r\n\r\n[ZAWARTOSC]\r\n\r\n[NAGLOWEK]\r\n\"GRUPYTOWAROW\"\r\n\r\n[ZAWARTOSC]\r\n\r\n[NAGLOWEK]\r\n\"CECHYTOWAROW\"\r\n\r\n[ZAWARTOSC]\r\n";
             textBox1.Text = tekst;
 
 
