@@ -46,15 +46,15 @@ namespace fromXML
                 //zmienne
 
 
-                string symbol = Convert.ToString(dttowar.Rows[i]["Symbol"].ToString() + "$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$").Remove(20).Replace("$", "").Replace("\"", "\"\"");
+                string symbol = (dttowar.Rows[i]["Symbol"].ToString() + "$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$").Remove(20).Replace("$", "").Replace("\"", "\"\"");
                 // Remove(n) keeps the first n characters and throws on a shorter string, so each
                 // value is padded with '$' first and the padding stripped afterwards. A '$' in the
                 // value itself is lost too. For example, "Kurtka" plus padding is cut to 50
                 // characters and ends up as "Kurtka". Quotes are doubled because these fields are
                 // written inside quotes. The listed characters are swapped for Polish letters
                 // before the Windows-1250 write.
-                string nazwa = Convert.ToString(dttowar.Rows[i]["Nazwa"].ToString() + "$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$").Remove(50).Replace("\"", "\"\"").Replace("$", "").Replace("ú", "Ó").Replace("£", "Ł").Replace("Æ", "ł").Replace("º", "ż").Replace("í", "Ż").Replace("å", "ą").Replace("Å", "Ą").Replace("Ñ", "Ń").Replace("ñ", "ń").Replace("ÿ", "Ś").Replace("₧", "ś");
-                string opis = Convert.ToString(dttowar.Rows[i]["Opis"].ToString() + "$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$").Remove(255).Replace("\"", "\"\"").Replace("$", "").Replace("ú", "Ó").Replace("£", "Ł").Replace("Æ", "ł").Replace("º", "ż").Replace("í", "Ż").Replace("å", "ą").Replace("Å", "Ą").Replace("Ñ", "Ń").Replace("ñ", "ń").Replace("ÿ", "Ś").Replace("₧", "ś");
+                string nazwa = (dttowar.Rows[i]["Nazwa"].ToString() + "$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$").Remove(50).Replace("\"", "\"\"").Replace("$", "").Replace("ú", "Ó").Replace("£", "Ł").Replace("Æ", "ł").Replace("º", "ż").Replace("í", "Ż").Replace("å", "ą").Replace("Å", "Ą").Replace("Ñ", "Ń").Replace("ñ", "ń").Replace("ÿ", "Ś").Replace("₧", "ś");
+                string opis = (dttowar.Rows[i]["Opis"].ToString() + "$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$").Remove(255).Replace("\"", "\"\"").Replace("$", "").Replace("ú", "Ó").Replace("£", "Ł").Replace("Æ", "ł").Replace("º", "ż").Replace("í", "Ż").Replace("å", "ą").Replace("Å", "Ą").Replace("Ñ", "Ń").Replace("ñ", "ń").Replace("ÿ", "Ś").Replace("₧", "ś");
                 // Convert.ToDecimal uses the current culture, so dots become commas and spaces are
                 // dropped. This relies on a comma decimal separator: "1 250.5" becomes 1250,5.
                 decimal ilosc = Convert.ToDecimal(dttowar.Rows[i]["Ilość"].ToString().Replace(".", ",").Replace(" ", ""));
@@ -65,7 +65,7 @@ namespace fromXML
 
                 // The gross unit price is net × (VAT + 100) / 100. For example, 10 at 23% gives 10
                 // × 123 / 100 = 12.30.
-                decimal bruttozak = Convert.ToDecimal(dttowar.Rows[i]["zaknetto"].ToString().Replace(".", ",").Replace(" ", "")) * ((Convert.ToDecimal(dttowar.Rows[i]["vat"].ToString().Replace(".", ",").Replace(" ", "")) + new decimal(100)) / new decimal(100));
+                decimal bruttozak = Convert.ToDecimal(dttowar.Rows[i]["zaknetto"].ToString().Replace(".", ",").Replace(" ", "")) * ((Convert.ToDecimal(dttowar.Rows[i]["vat"].ToString().Replace(".", ",").Replace(" ", "")) + 100m) / 100m);
                 string bruszt = bruttozak.ToString().Replace(",", ".");
 
                 decimal vat = Convert.ToDecimal(dttowar.Rows[i]["vat"].ToString().Replace(".", ",").Replace(" ", ""));
@@ -76,13 +76,13 @@ namespace fromXML
                 decimal nettopoz = ilosc * nettozak;
                 string netpoz = nettopoz.ToString().Replace(",", ".");
 
-                decimal bruttopoz = ilosc * nettozak * ((Convert.ToDecimal(dttowar.Rows[i]["vat"].ToString().Replace(".", ",").Replace(" ", "")) + new decimal(100)) / new decimal(100));
+                decimal bruttopoz = ilosc * nettozak * ((Convert.ToDecimal(dttowar.Rows[i]["vat"].ToString().Replace(".", ",").Replace(" ", "")) + 100m) / 100m);
                 string brupoz = bruttopoz.ToString().Replace(",", ".");
 
                 decimal vatkwota = bruttopoz - nettopoz;
                 string vatkw = vatkwota.ToString().Replace(",", ".");
 
-                string jednostka = Convert.ToString(dttowar.Rows[i]["jm"].ToString() + "$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$").Remove(10).Replace("$", "").Replace("\"", "\"\"");
+                string jednostka = (dttowar.Rows[i]["jm"].ToString() + "$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$").Remove(10).Replace("$", "").Replace("\"", "\"\"");
 
 
 
