@@ -208,13 +208,13 @@ namespace fromXML
                 int index = 0;
                 foreach (DataRow row in dataSetExcelSheet.Tables[0].Rows)
                 {
-                    string amo = string.Format("Symbol:={0}, Nazwa={1}, ilość={2}, Cena netto={3}, VAT={4}\r\n",
+                    string wiersz = string.Format("Symbol:={0}, Nazwa={1}, ilość={2}, Cena netto={3}, VAT={4}\r\n",
                     dataSetExcelSheet.Tables[0].Rows[index]["Symbol"].ToString(),
                     dataSetExcelSheet.Tables[0].Rows[index]["nazwa"].ToString(),
                     dataSetExcelSheet.Tables[0].Rows[index]["cena"].ToString(),
                     dataSetExcelSheet.Tables[0].Rows[index]["ilość"].ToString(),
                     dataSetExcelSheet.Tables[0].Rows[index]["vat"].ToString());
-                    textBox2.Text = textBox2.Text + amo;
+                    textBox2.Text = textBox2.Text + wiersz;
 
                     dttowar.Rows.Add(
                                        dataSetExcelSheet.Tables[0].Rows[index]["Symbol"].ToString(),
@@ -270,18 +270,18 @@ namespace fromXML
                 string line;
                 while ((line = sr.ReadLine()) != null)
                 {
-                    string[] cl = line.Split(';');
+                    string[] komorki = line.Split(';');
                     // Skips the header row (first cell "Symbol" or "symbol") and rows with no
                     // symbol or name.
-                    if (cl[0].ToString() != "Symbol" && cl[0].ToString() != "symbol" && cl[0].ToString() != "" && cl[1].ToString() != "")
+                    if (komorki[0] != "Symbol" && komorki[0] != "symbol" && komorki[0] != "" && komorki[1] != "")
                     {
-                        string amo = string.Format("Symbol:={0}, Nazwa={1}, jm={2}, opis={3}, ilość={4}, Cena netto={5}, VAT={6}\r\n",
-                    cl[0], cl[1], cl[2], cl[3], cl[4], cl[5], cl[6]);
-                        textBox2.Text = textBox2.Text + amo;
+                        string wiersz = string.Format("Symbol:={0}, Nazwa={1}, jm={2}, opis={3}, ilość={4}, Cena netto={5}, VAT={6}\r\n",
+                    komorki[0], komorki[1], komorki[2], komorki[3], komorki[4], komorki[5], komorki[6]);
+                        textBox2.Text = textBox2.Text + wiersz;
 
                         dttowar.Rows.Add(
-                                         cl[0], cl[1], cl[2], cl[3],
-                                         cl[4], cl[5], cl[6]
+                                         komorki[0], komorki[1], komorki[2], komorki[3],
+                                         komorki[4], komorki[5], komorki[6]
                         );
                         index++;
                         // In demo mode only the first three accepted rows are imported.
