@@ -176,10 +176,9 @@ namespace fromXML
                 output += "\r\n";
             }
 
-            string a = odczytkatalog + odczytplik + ".csv";
             // This must match code page 1250, which DBF_Load uses when reading the file back.
             System.Text.Encoding pl = System.Text.Encoding.GetEncoding("Windows-1250");
-            StreamWriter plik = new StreamWriter(a, false, pl);
+            StreamWriter plik = new StreamWriter(odczytkatalog + odczytplik + ".csv", false, pl);
             plik.Write(output);
             plik.Close();
         }
@@ -263,7 +262,6 @@ namespace fromXML
             dttowar.Columns.Add("Ilość");
             dttowar.Columns.Add("zaknetto");
             dttowar.Columns.Add("vat");
-            string tableName = odczytplik;
             using (StreamReader sr = new StreamReader(odczytkatalog + odczytplik + ".csv", System.Text.Encoding.GetEncoding(1250)))
             {
                 int index = 0;
@@ -348,7 +346,7 @@ namespace fromXML
                 }
                 wr = new StreamWriter(zapis, true, System.Text.Encoding.GetEncoding("Windows-1250"));
                 //(zapisanie do pliku)
-                wr.WriteLine(textBox1.Text.ToString());
+                wr.WriteLine(textBox1.Text);
 
                 wr.Flush();
                 wr.Close();
